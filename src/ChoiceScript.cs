@@ -1,0 +1,62 @@
+using System;
+using System.Collections;
+using UnityEngine;
+[Serializable]
+public class ChoiceScript : MonoBehaviour
+{
+	public int LastPerson;
+
+	public GameObject[] Persons;
+
+	public int i;
+
+	public ChoiceScript()
+	{
+		// With 15, Persons needs at least 16 entries, because index i runs from 0 to 15.
+		LastPerson = 15;
+	}
+
+	public virtual void Start()
+	{
+		i = 0;
+		StartCoroutine(Get());
+	}
+
+	public virtual void OnGUI()
+	{
+		if (GUI.Button(new Rect((float)Screen.width / 1.4f, (float)(Screen.height / 2), (float)35, (float)35), ">"))
+		{
+			GameObject gameObject = GameObject.FindWithTag("Player");
+			UnityEngine.Object.Destroy(gameObject);
+			i++;
+			// Wraps from the last entry back to the first, and the "<" button wraps the other way.
+			if (i > LastPerson)
+			{
+				i = 0;
+			}
+			StartCoroutine(Get());
+		}
+		if (GUI.Button(new Rect((float)Screen.width / 3.8f, (float)(Screen.height / 2), (float)35, (float)35), "<"))
+		{
+			GameObject gameObject2 = GameObject.FindWithTag("Player");
+			UnityEngine.Object.Destroy(gameObject2);
+			i--;
+			if (i < 0)
+			{
+				i = LastPerson;
+			}
+			StartCoroutine(Get());
+		}
+	}
+
+	public virtual IEnumerator Get()
+	{
+		GameObject inst = null;
+		GameObject Person = Persons[i];
+		// The new preview appears 0.2 s (scaled time) after the old one is destroyed. Each click
+		// starts its own coroutine, so quick clicks can spawn more than one.
+		yield return new WaitForSeconds((float)0.2);
+		inst = UnityEngine.Object.Instantiate(Person, transform.position, transform.rotation) as GameObject;
+		inst.tag = "Player";
+	}
+}

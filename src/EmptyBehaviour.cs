@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class EmptyBehaviour : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class Freeride : MonoBehaviour
+{
+	public GUIStyle menu;
+
+	public Freeride()
+	{
+	}
+
+	public virtual void OnGUI()
+	{
+		AutoResize(480, 320);
+		if ((bool)GUI.Button(new Rect((float)380, (float)5, (float)100, (float)30), "Menu", menu))
+		{
+			Application.LoadLevel(4);
+		}
+	}
+
+	/// <summary>
+	/// Scales GUI drawing so a layout made for screenWidth x screenHeight units fills the real
+	/// screen. For example, a 960x640 screen with 480x320 gives a scale of (2, 2). Z stays 1.
+	/// </summary>
+	public static void AutoResize(int screenWidth, int screenHeight)
+	{
+		Vector2 vector = new Vector2((float)Screen.width / UnityScript.Lang.UnityBuiltins.parseFloat(screenWidth), (float)Screen.height / UnityScript.Lang.UnityBuiltins.parseFloat(screenHeight));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vector.x, vector.y, (float)1));
+	}
+}

@@ -1,0 +1,87 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+[Serializable]
+public class finishtrigAI : MonoBehaviour
+{
+	private BrainScript theBrain;
+
+	public int window;
+
+	public GUIStyle style1;
+
+	public GUIStyle style3;
+
+	public GUIStyle restart;
+
+	public GUIStyle back;
+
+	public finishtrigAI()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		theBrain = (BrainScript)UnityEngine.Object.FindObjectOfType(typeof(BrainScript));
+	}
+
+	/// <summary>
+	/// Only a collider whose object is named "AItrig" ends the race here. Both cars are destroyed
+	/// and the loss screen (window 1) is shown.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider finish1)
+	{
+		if (finish1.gameObject.name == "AItrig")
+		{
+			UnityEngine.Object.Destroy(GameObject.FindWithTag("AI"));
+			UnityEngine.Object.Destroy(GameObject.FindWithTag("PlayerCar"));
+			window = 1;
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		if (window == 1)
+		{
+			// This is drawn before AutoResize, so it covers the whole screen in real pixels.
+			GUI.Label(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, style1);
+			AutoResize(480, 320);
+			if ((bool)GUI.Button(new Rect((float)10, (float)270, (float)100, (float)50), string.Empty, back) || Input.GetKey("escape"))
+			{
+				window = 0;
+				Application.LoadLevel(4);
+			}
+			// Restart maps selectedrace 1..5 to scenes 6, 8, 10, 12 and 14. Any other value loads
+			// nothing.
+			if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart) || Input.GetKey("escape"))
+			{
+				if (theBrain.selectedrace == 1)
+				{
+					Application.LoadLevel(6);
+				}
+				if (theBrain.selectedrace == 2)
+				{
+					Application.LoadLevel(8);
+				}
+				if (theBrain.selectedrace == 3)
+				{
+					Application.LoadLevel(10);
+				}
+				if (theBrain.selectedrace == 4)
+				{
+					Application.LoadLevel(12);
+				}
+				if (theBrain.selectedrace == 5)
+				{
+					Application.LoadLevel(14);
+				}
+			}
+		}
+	}
+
+	public static void AutoResize(int screenWidth, int screenHeight)
+	{
+		Vector2 vector = new Vector2((float)Screen.width / UnityScript.Lang.UnityBuiltins.parseFloat(screenWidth), (float)Screen.height / UnityScript.Lang.UnityBuiltins.parseFloat(screenHeight));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vector.x, vector.y, (float)1));
+	}
+}

@@ -1,0 +1,113 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+[Serializable]
+public class finishtrigP : MonoBehaviour
+{
+	private BrainScript theBrain;
+
+	public int moneyrace;
+
+	public int NewMoneyCount;
+
+	public int window;
+
+	public GUIStyle style1;
+
+	public GUIStyle style2;
+
+	public float myTimer;
+
+	public float res;
+
+	public float curenttime;
+
+	public GUIStyle restart;
+
+	public GUIStyle back;
+
+	public finishtrigP()
+	{
+		// The timer starts at 4 and Update only adds to it. It never reaches zero, so it keeps
+		// counting up from 4.
+		myTimer = (float)4;
+	}
+
+	public virtual void Awake()
+	{
+		theBrain = (BrainScript)UnityEngine.Object.FindObjectOfType(typeof(BrainScript));
+	}
+
+	public virtual void OnTriggerEnter(Collider finish)
+	{
+		curenttime.ToString("F0");
+		// The time shown is captured on any trigger entry, including the 4-second head start. For
+		// example, 10 s of play shows 14.00.
+		curenttime = myTimer;
+		if (finish.gameObject.name == "playertrig")
+		{
+			UnityEngine.Object.Destroy(GameObject.FindWithTag("PlayerCar"));
+			UnityEngine.Object.Destroy(GameObject.FindWithTag("AI"));
+			window = 2;
+			// Race points are added to the brain's count and saved under "Money". MoneyCount on
+			// the brain itself is not changed here.
+			NewMoneyCount = theBrain.MoneyCount + moneyrace;
+			PlayerPrefs.SetInt("Money", NewMoneyCount);
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (!((double)myTimer <= 0.0))
+		{
+			myTimer.ToString("F0");
+			myTimer += Time.deltaTime;
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		if (window == 2)
+		{
+			GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, style2);
+			AutoResize(480, 320);
+			// F2 rounds to two decimals, so 12.345 shows as "12.35".
+			GUI.Label(new Rect((float)200, (float)145, (float)240, (float)160), RuntimeServices.op_Addition("YOUr TIME: ", curenttime.ToString("F2")), style1);
+			GUI.Label(new Rect((float)200, (float)175, (float)240, (float)160), RuntimeServices.op_Addition("+ PTS ", (object)moneyrace), style1);
+			if ((bool)GUI.Button(new Rect((float)10, (float)270, (float)100, (float)50), string.Empty, back) || Input.GetKey("escape"))
+			{
+				window = 0;
+				Application.LoadLevel(4);
+			}
+			if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart) || Input.GetKey("escape"))
+			{
+				if (theBrain.selectedrace == 1)
+				{
+					Application.LoadLevel(6);
+				}
+				if (theBrain.selectedrace == 2)
+				{
+					Application.LoadLevel(8);
+				}
+				if (theBrain.selectedrace == 3)
+				{
+					Application.LoadLevel(10);
+				}
+				if (theBrain.selectedrace == 4)
+				{
+					Application.LoadLevel(12);
+				}
+				if (theBrain.selectedrace == 5)
+				{
+					Application.LoadLevel(14);
+				}
+			}
+		}
+	}
+
+	public static void AutoResize(int screenWidth, int screenHeight)
+	{
+		Vector2 vector = new Vector2((float)Screen.width / UnityScript.Lang.UnityBuiltins.parseFloat(screenWidth), (float)Screen.height / UnityScript.Lang.UnityBuiltins.parseFloat(screenHeight));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vector.x, vector.y, (float)1));
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class starttrig : MonoBehaviour
+{
+	public starttrig()
+	{
+	}
+
+	public virtual void OnTriggerEnter(Collider start)
+	{
+		if ((bool)GameObject.FindWithTag("PlayerCar"))
+		{
+		}
+	}
+}
