@@ -24,6 +24,7 @@ namespace UnityEngine
         public static string key;
         public static float vertical;
         internal static int? next;
+        internal static bool building;
         static List<(MonoBehaviour owner, IEnumerator routine, float until)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
 
         /// <summary>Forgets every object, the time, the input and the settings, as a new start does.</summary>
@@ -52,7 +53,9 @@ namespace UnityEngine
             foreach (GameObject g in objects.ToArray())
                 if (!g.transform.parent && !g.kept)
                     Remove(g);
+            building = true;
             build();
+            building = false;
             Wake(objects.ToArray());
             Report("scene " + name);
         }

@@ -86,12 +86,17 @@ namespace UnityEngine
 
         public GUITexture guiTexture => GetComponent<GUITexture>();
 
-        /// <summary>Public GUIStyle fields left empty get a style named after the field.</summary>
+        /// <summary>
+        /// Public GUIStyle fields left empty get a style named after the field. Outside a scene's
+        /// building, the component is awoken at once.
+        /// </summary>
         public T AddComponent<T>() where T : Component, new()
         {
             T component = Add(new T());
             foreach (FieldInfo field in typeof(T).GetFields().Where(f => f.FieldType == typeof(GUIStyle)))
                 field.SetValue(component, field.GetValue(component) ?? new GUIStyle { name = field.Name });
+            if (!Engine.building)
+                Engine.Wake(new[] { this });
             return component;
         }
 
