@@ -51,30 +51,10 @@ public class finishtrigAI : MonoBehaviour
 				window = 0;
 				Application.LoadLevel(4);
 			}
-			// Restart maps selectedrace 1..5 to scenes 6, 8, 10, 12 and 14. Any other value loads
-			// nothing.
+			// Restart reloads the race being played: map N is scene N + 4, as MapChanger loads it.
 			if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart) || Input.GetKey("escape"))
 			{
-				if (theBrain.selectedrace == 1)
-				{
-					Application.LoadLevel(6);
-				}
-				if (theBrain.selectedrace == 2)
-				{
-					Application.LoadLevel(8);
-				}
-				if (theBrain.selectedrace == 3)
-				{
-					Application.LoadLevel(10);
-				}
-				if (theBrain.selectedrace == 4)
-				{
-					Application.LoadLevel(12);
-				}
-				if (theBrain.selectedrace == 5)
-				{
-					Application.LoadLevel(14);
-				}
+				Application.LoadLevel(theBrain.selectedrace + 4);
 			}
 		}
 	}
