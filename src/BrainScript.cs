@@ -44,7 +44,9 @@ public class BrainScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Star progress is re-read from PlayerPrefs every frame. Missing keys read as 0.
+		// Race points and star progress are re-read from PlayerPrefs every frame. Missing keys read
+		// as 0.
+		MoneyCount = PlayerPrefs.GetInt("Money");
 		starr1 = PlayerPrefs.GetInt("star1");
 		starr2 = PlayerPrefs.GetInt("star2");
 		starr3 = PlayerPrefs.GetInt("star3");
