@@ -102,11 +102,7 @@ public class MainMenu2 : MonoBehaviour
 				// The slider sets global volume in the range 0 to 1, and the value applies
 				// immediately.
 				AudioListener.volume = GUI.HorizontalSlider(new Rect((float)125, (float)270, (float)245, (float)45), AudioListener.volume, (float)0, (float)1);
-				// The level is set to Simple on every frame the options are shown. Good or
-				// Beautiful then holds only for the rest of that frame, and the toggles start from
-				// Simple each time.
-				QualitySettings.currentLevel = QualityLevel.Fast;
-				QualitySettings.currentLevel = QualityLevel.Simple;
+				// The toggles show the current level, and a picked level holds.
 				if ((bool)GUI.Toggle(new Rect((float)156, (float)21, (float)150, (float)108), QualitySettings.currentLevel == QualityLevel.Good, string.Empty, good))
 				{
 					QualitySettings.currentLevel = QualityLevel.Good;
