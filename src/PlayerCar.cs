@@ -44,11 +44,11 @@ public class PlayerCar : MonoBehaviour
 
     public virtual void Update()
     {
-		// Only the Moved phase sets the inputs. Any touch that Ends anywhere resets motor and
-		// steering to 0, which releases every button.
+		// A Moved or Stationary touch on a button sets its input, so a finger held still keeps it.
+		// Any touch that Ends anywhere resets motor and steering to 0, which releases every button.
 		foreach (Touch tch in Input.touches)
 		{
-			if (tch.phase == TouchPhase.Moved && Gazz.HitTest(tch.position))
+			if ((tch.phase == TouchPhase.Moved || tch.phase == TouchPhase.Stationary) && Gazz.HitTest(tch.position))
 			{
 				motor = 1;
 			}
@@ -57,7 +57,7 @@ public class PlayerCar : MonoBehaviour
 				motor = 0;
 			}
 
-			if (tch.phase == TouchPhase.Moved && Breakee.HitTest(tch.position))
+			if ((tch.phase == TouchPhase.Moved || tch.phase == TouchPhase.Stationary) && Breakee.HitTest(tch.position))
 			{
 				motor = -1;
 			}
@@ -66,7 +66,7 @@ public class PlayerCar : MonoBehaviour
 				motor = 0;
 			}
 
-			if (tch.phase == TouchPhase.Moved && leftturn.HitTest(tch.position))
+			if ((tch.phase == TouchPhase.Moved || tch.phase == TouchPhase.Stationary) && leftturn.HitTest(tch.position))
 			{
 				FrontLeftWheel.steerAngle = -15;
 				FrontRightWheel.steerAngle = -15;
@@ -77,7 +77,7 @@ public class PlayerCar : MonoBehaviour
 				FrontRightWheel.steerAngle = 0;
 			}
 
-			if (tch.phase == TouchPhase.Moved && rightturn.HitTest(tch.position))
+			if ((tch.phase == TouchPhase.Moved || tch.phase == TouchPhase.Stationary) && rightturn.HitTest(tch.position))
 			{
 				FrontLeftWheel.steerAngle = 15;
 				FrontRightWheel.steerAngle = 15;
@@ -114,7 +114,7 @@ public class PlayerCar : MonoBehaviour
         BackLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * motor;
         BackRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * motor;
         // Runs after the torque is applied, so this keyboard or axis value overwrites motor. It
-        // takes effect on the next frame unless a touch moves first.
+        // takes effect on the next frame unless a touch on gas or brake sets motor first.
         if (Input.GetAxis("Vertical") < 0)
             motor = -1;
         if (Input.GetAxis("Vertical") >= 0)

@@ -177,7 +177,10 @@ public class JobTests : IDisposable
         Assert.Equal(new Rect(10, 0, 240, 120), Find<GUITexture>("Breakee").pixelInset);
         Assert.All(wheels, w => Assert.Equal(230 / 4.31f, w.motorTorque, 0.001f));
         Assert.Equal(500 * 4.31f / 3000 + 1, Find<AudioSource>("Car2(Clone)").pitch, 0.001f);
+        Run("touch Stationary 100 200");
+        Assert.All(wheels, w => Assert.Equal(230 / 4.31f, w.motorTorque, 0.001f));
         Run("touch Moved 100 50");
+        Run("touch Stationary 100 50");
         Assert.All(wheels, w => Assert.Equal(-230 / 4.31f, w.motorTorque, 0.001f));
         Assert.True(Find<Light>("svetLeft").enabled && Find<Light>("svetright").enabled);
         Run("touch Ended 500 500");
@@ -189,6 +192,8 @@ public class JobTests : IDisposable
         Assert.Equal(new[] { 15f, 15f }, new[] { wheels[0].steerAngle, wheels[1].steerAngle });
         Run("touch Ended 500 500");
         Assert.Equal(0f, wheels[0].steerAngle);
+        Run("touch Stationary 760 70");
+        Assert.Equal(-15f, wheels[0].steerAngle);
         Run("axis -1");
         Run("wait 0.02");
         Assert.Equal(-230 / 4.31f, wheels[3].motorTorque, 0.001f);
