@@ -79,7 +79,7 @@ public class finishtrigP : MonoBehaviour
 				window = 0;
 				Application.LoadLevel(4);
 			}
-			if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart) || Input.GetKey("escape"))
+			else if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart) || Input.GetKey("escape"))
 			{
 				Application.LoadLevel(theBrain.selectedrace + 4);
 			}

@@ -249,9 +249,12 @@ public class JobTests : IDisposable
         Run("enter finish playertrig");
         Assert.Contains("BrainScript.MoneyCount = 200", Run("inspect brain"));
         Assert.Contains("scene 4 maps", Run("tap 100 600"));
+        Run("tap 470 200");
+        Run("enter finish playertrig");
+        Assert.Contains("scene 4 maps", Run("key escape"));
         Program.Start();
         Run("wait 0.02");
-        Assert.Equal(200, Brain.MoneyCount);
+        Assert.Equal(300, Brain.MoneyCount);
     }
 
     [Fact]
@@ -266,6 +269,9 @@ public class JobTests : IDisposable
         Run("enter finish AItrig");
         Assert.Contains("scene 4 maps", Run("tap 100 600"));
         Assert.Equal(0, PlayerPrefs.GetInt("Money"));
+        Run("tap 470 200");
+        Run("enter finish AItrig");
+        Assert.Contains("scene 4 maps", Run("key escape"));
     }
 
     [Fact]
