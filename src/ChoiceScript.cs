@@ -54,8 +54,9 @@ public class ChoiceScript : MonoBehaviour
 		GameObject inst = null;
 		GameObject Person = Persons[i];
 		// The new preview appears 0.2 s (scaled time) after the old one is destroyed. Each click
-		// starts its own coroutine, so quick clicks can spawn more than one.
+		// starts its own coroutine, so a preview shown meanwhile is removed first.
 		yield return new WaitForSeconds((float)0.2);
+		UnityEngine.Object.Destroy(GameObject.FindWithTag("Player"));
 		inst = UnityEngine.Object.Instantiate(Person, transform.position, transform.rotation) as GameObject;
 		inst.tag = "Player";
 	}

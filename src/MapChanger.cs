@@ -416,8 +416,8 @@ public class MapChanger : MonoBehaviour
         {
             GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, boxstyle);
             AutoResize(480, 320);
-            GUI.Box(new Rect(0, 0, Screen.width, Screen.height), "Loading", load1);
-            GUI.Box(new Rect(0, 0, Screen.width, Screen.height), "Loading", load);
+            GUI.Box(new Rect(0, 0, 480, 320), "Loading", load1);
+            GUI.Box(new Rect(0, 0, 480, 320), "Loading", load);
         }
     }
 

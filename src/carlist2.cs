@@ -161,7 +161,7 @@ public class carlist2 : MonoBehaviour
 		// The loading box is drawn in the same frame that scene 4 is requested.
 		if (window == 4)
 		{
-			GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, sloadscr);
+			GUI.Box(new Rect((float)0, (float)0, (float)480, (float)320), string.Empty, sloadscr);
 			Application.LoadLevel(4);
 		}
 	}

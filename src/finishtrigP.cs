@@ -28,9 +28,8 @@ public class finishtrigP : MonoBehaviour
 
 	public finishtrigP()
 	{
-		// The timer starts at 4 and Update only adds to it. It never reaches zero, so it keeps
-		// counting up from 4.
-		myTimer = (float)4;
+		// The timer starts at 0 and Update only adds to it, so it counts up the race time.
+		myTimer = (float)0;
 	}
 
 	public virtual void Awake()
@@ -41,8 +40,7 @@ public class finishtrigP : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider finish)
 	{
 		curenttime.ToString("F0");
-		// The time shown is captured on any trigger entry, including the 4-second head start. For
-		// example, 10 s of play shows 14.00.
+		// The time shown is captured on any trigger entry. For example, 10 s of play shows 10.00.
 		curenttime = myTimer;
 		if (finish.gameObject.name == "playertrig")
 		{
@@ -58,7 +56,7 @@ public class finishtrigP : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!((double)myTimer <= 0.0))
+		if (!((double)myTimer < 0.0))
 		{
 			myTimer.ToString("F0");
 			myTimer += Time.deltaTime;
