@@ -52,7 +52,7 @@ public class finishtrigAI : MonoBehaviour
 				Application.LoadLevel(4);
 			}
 			// Restart reloads the race being played: map N is scene N + 4, as MapChanger loads it.
-			else if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart) || Input.GetKey("escape"))
+			if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart))
 			{
 				Application.LoadLevel(theBrain.selectedrace + 4);
 			}

@@ -77,7 +77,7 @@ public class finishtrigP : MonoBehaviour
 				window = 0;
 				Application.LoadLevel(4);
 			}
-			else if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart) || Input.GetKey("escape"))
+			if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart))
 			{
 				Application.LoadLevel(theBrain.selectedrace + 4);
 			}
