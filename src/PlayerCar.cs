@@ -48,7 +48,8 @@ public class PlayerCar : MonoBehaviour
 		// Any touch that Ends anywhere resets motor and steering to 0, which releases every button.
 		foreach (Touch tch in Input.touches)
 		{
-			if ((tch.phase == TouchPhase.Moved || tch.phase == TouchPhase.Stationary) && Gazz.HitTest(tch.position))
+			bool held = tch.phase == TouchPhase.Moved || tch.phase == TouchPhase.Stationary;
+			if (held && Gazz.HitTest(tch.position))
 			{
 				motor = 1;
 			}
@@ -57,7 +58,7 @@ public class PlayerCar : MonoBehaviour
 				motor = 0;
 			}
 
-			if ((tch.phase == TouchPhase.Moved || tch.phase == TouchPhase.Stationary) && Breakee.HitTest(tch.position))
+			if (held && Breakee.HitTest(tch.position))
 			{
 				motor = -1;
 			}
@@ -66,7 +67,7 @@ public class PlayerCar : MonoBehaviour
 				motor = 0;
 			}
 
-			if ((tch.phase == TouchPhase.Moved || tch.phase == TouchPhase.Stationary) && leftturn.HitTest(tch.position))
+			if (held && leftturn.HitTest(tch.position))
 			{
 				FrontLeftWheel.steerAngle = -15;
 				FrontRightWheel.steerAngle = -15;
@@ -77,7 +78,7 @@ public class PlayerCar : MonoBehaviour
 				FrontRightWheel.steerAngle = 0;
 			}
 
-			if ((tch.phase == TouchPhase.Moved || tch.phase == TouchPhase.Stationary) && rightturn.HitTest(tch.position))
+			if (held && rightturn.HitTest(tch.position))
 			{
 				FrontLeftWheel.steerAngle = 15;
 				FrontRightWheel.steerAngle = 15;
