@@ -24,7 +24,7 @@ public class Freeride : MonoBehaviour
 	/// </summary>
 	public static void AutoResize(int screenWidth, int screenHeight)
 	{
-		Vector2 vector = new Vector2((float)Screen.width / UnityScript.Lang.UnityBuiltins.parseFloat(screenWidth), (float)Screen.height / UnityScript.Lang.UnityBuiltins.parseFloat(screenHeight));
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vector.x, vector.y, (float)1));
+		Vector2 resizeRatio = new Vector2((float)Screen.width / screenWidth, (float)Screen.height / screenHeight);
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(resizeRatio.x, resizeRatio.y, 1));
 	}
 }

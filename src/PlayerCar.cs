@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using UnityScript.Lang;
 /// <summary>
 /// Player car. It reads touch buttons to set motor to -1, 0 or 1 and the steering to ±15 degrees,
 /// then drives all four wheels through automatic gears.

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 [Serializable]
 public class finishtrigP : MonoBehaviour
 {
@@ -70,8 +69,8 @@ public class finishtrigP : MonoBehaviour
 			GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, style2);
 			AutoResize(480, 320);
 			// F2 rounds to two decimals, so 12.345 shows as "12.35".
-			GUI.Label(new Rect((float)200, (float)145, (float)240, (float)160), RuntimeServices.op_Addition("YOUr TIME: ", curenttime.ToString("F2")), style1);
-			GUI.Label(new Rect((float)200, (float)175, (float)240, (float)160), RuntimeServices.op_Addition("+ PTS ", (object)moneyrace), style1);
+			GUI.Label(new Rect((float)200, (float)145, (float)240, (float)160), "YOUr TIME: " + curenttime.ToString("F2"), style1);
+			GUI.Label(new Rect((float)200, (float)175, (float)240, (float)160), "+ PTS " + moneyrace, style1);
 			if ((bool)GUI.Button(new Rect((float)10, (float)270, (float)100, (float)50), string.Empty, back) || Input.GetKey("escape"))
 			{
 				window = 0;
@@ -86,7 +85,7 @@ public class finishtrigP : MonoBehaviour
 
 	public static void AutoResize(int screenWidth, int screenHeight)
 	{
-		Vector2 vector = new Vector2((float)Screen.width / UnityScript.Lang.UnityBuiltins.parseFloat(screenWidth), (float)Screen.height / UnityScript.Lang.UnityBuiltins.parseFloat(screenHeight));
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(vector.x, vector.y, (float)1));
+		Vector2 resizeRatio = new Vector2((float)Screen.width / screenWidth, (float)Screen.height / screenHeight);
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(resizeRatio.x, resizeRatio.y, 1));
 	}
 }
