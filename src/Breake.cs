@@ -43,7 +43,7 @@ public class Breake : MonoBehaviour
             return;
         }
         //scale by height
-        scaledHeight = (int)Screen.height;
+        scaledHeight = Screen.height;
         scaledWidth = (int)(scaledHeight * imageRatio);
     }
 }

@@ -42,33 +42,33 @@ public class CarSelection : MonoBehaviour
 	{
 		// The background is drawn before AutoResize and outside the window check, so it always
 		// fills the real screen.
-		GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, fon);
+		GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, fon);
 		if (window == 0)
 		{
 			GUI.skin = style;
 			AutoResize(480, 320);
-			if ((bool)GUI.Button(new Rect((float)12, (float)285, (float)75, (float)25), string.Empty, back))
+			if (GUI.Button(new Rect(12, 285, 75, 25), string.Empty, back))
 			{
 				Application.LoadLevel(2);
 			}
 			// Cars 1 to 3 store the choice on the brain and go straight to scene 4.
-			if ((bool)GUI.Button(new Rect((float)30, (float)103, (float)112, (float)119), string.Empty, car1))
+			if (GUI.Button(new Rect(30, 103, 112, 119), string.Empty, car1))
 			{
 				theBrain.selectedPlayerCar = 1;
 				Application.LoadLevel(4);
 			}
-			if ((bool)GUI.Button(new Rect((float)179, (float)103, (float)112, (float)119), string.Empty, car2))
+			if (GUI.Button(new Rect(179, 103, 112, 119), string.Empty, car2))
 			{
 				theBrain.selectedPlayerCar = 2;
 				Application.LoadLevel(4);
 			}
-			if ((bool)GUI.Button(new Rect((float)332, (float)103, (float)112, (float)119), string.Empty, car3))
+			if (GUI.Button(new Rect(332, 103, 112, 119), string.Empty, car3))
 			{
 				theBrain.selectedPlayerCar = 3;
 				Application.LoadLevel(4);
 			}
 			// Car 4 only stores the choice and stays on this screen.
-			if ((bool)GUI.Button(new Rect((float)355, (float)103, (float)112, (float)119), string.Empty, car4))
+			if (GUI.Button(new Rect(355, 103, 112, 119), string.Empty, car4))
 			{
 				theBrain.selectedPlayerCar = 4;
 			}

@@ -24,7 +24,7 @@ public class ChoiceScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (GUI.Button(new Rect((float)Screen.width / 1.4f, (float)(Screen.height / 2), (float)35, (float)35), ">"))
+		if (GUI.Button(new Rect(Screen.width / 1.4f, Screen.height / 2, 35, 35), ">"))
 		{
 			GameObject gameObject = GameObject.FindWithTag("Player");
 			UnityEngine.Object.Destroy(gameObject);
@@ -36,7 +36,7 @@ public class ChoiceScript : MonoBehaviour
 			}
 			StartCoroutine(Get());
 		}
-		if (GUI.Button(new Rect((float)Screen.width / 3.8f, (float)(Screen.height / 2), (float)35, (float)35), "<"))
+		if (GUI.Button(new Rect(Screen.width / 3.8f, Screen.height / 2, 35, 35), "<"))
 		{
 			GameObject gameObject2 = GameObject.FindWithTag("Player");
 			UnityEngine.Object.Destroy(gameObject2);
@@ -55,7 +55,7 @@ public class ChoiceScript : MonoBehaviour
 		GameObject Person = Persons[i];
 		// The new preview appears 0.2 s (scaled time) after the old one is destroyed. Each click
 		// starts its own coroutine, so a preview shown meanwhile is removed first.
-		yield return new WaitForSeconds((float)0.2);
+		yield return new WaitForSeconds(0.2f);
 		UnityEngine.Object.Destroy(GameObject.FindWithTag("Player"));
 		inst = UnityEngine.Object.Instantiate(Person, transform.position, transform.rotation) as GameObject;
 		inst.tag = "Player";

@@ -12,7 +12,7 @@ public class Freeride : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		AutoResize(480, 320);
-		if ((bool)GUI.Button(new Rect((float)380, (float)5, (float)100, (float)30), "Menu", menu))
+		if (GUI.Button(new Rect(380, 5, 100, 30), "Menu", menu))
 		{
 			Application.LoadLevel(4);
 		}

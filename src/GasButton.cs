@@ -39,7 +39,7 @@ public class GasButton : MonoBehaviour
             return;
         }
         //scale by height
-        scaledHeight = (int)Screen.height;
+        scaledHeight = Screen.height;
         scaledWidth = (int)(scaledHeight * imageRatio);
     }
 }

@@ -89,7 +89,7 @@ public class carlist2 : MonoBehaviour
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player10"));
 			// Each car has its own fixed spawn point, and these coordinates must match the preview
 			// spot in this scene.
-			UnityEngine.Object.Instantiate(CarPrefab1, new Vector3((float)1419.285, (float)361.318, (float)1477.199), Quaternion.identity);
+			UnityEngine.Object.Instantiate(CarPrefab1, new Vector3(1419.285f, 361.318f, 1477.199f), Quaternion.identity);
 		}
 		if (theBrain.selectedPlayerCar == 2)
 		{
@@ -104,7 +104,7 @@ public class carlist2 : MonoBehaviour
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player8"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player9"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player10"));
-			UnityEngine.Object.Instantiate(CarPrefab2, new Vector3((float)1418.556, (float)360.4108, (float)1478.139), Quaternion.identity);
+			UnityEngine.Object.Instantiate(CarPrefab2, new Vector3(1418.556f, 360.4108f, 1478.139f), Quaternion.identity);
 		}
 	}
 
@@ -112,19 +112,19 @@ public class carlist2 : MonoBehaviour
 	{
 		GUI.skin = style;
 		AutoResize(480, 320);
-		if ((bool)GUI.Button(new Rect((float)370, (float)280, (float)100, (float)30), string.Empty, next))
+		if (GUI.Button(new Rect(370, 280, 100, 30), string.Empty, next))
 		{
 			window = 4;
 		}
-		if ((bool)GUI.Button(new Rect((float)10, (float)280, (float)100, (float)30), string.Empty, back))
+		if (GUI.Button(new Rect(10, 280, 100, 30), string.Empty, back))
 		{
 			Application.LoadLevel(1);
 		}
 		// The viewport is 480x270 units and the content is 770 tall, so the car buttons scroll
 		// vertically. Buttons inside use scroll-view coordinates.
-		scrollPosition = GUI.BeginScrollView(new Rect((float)0, (float)10, (float)480, (float)270), scrollPosition, new Rect((float)0, (float)0, (float)200, (float)770));
+		scrollPosition = GUI.BeginScrollView(new Rect(0, 10, 480, 270), scrollPosition, new Rect(0, 0, 200, 770));
 		// The condition only passes while MoneyCount is zero or more.
-		if ((bool)GUI.Button(new Rect((float)350, (float)0, (float)100, (float)50), string.Empty, car1) && theBrain.MoneyCount >= 0)
+		if (GUI.Button(new Rect(350, 0, 100, 50), string.Empty, car1) && theBrain.MoneyCount >= 0)
 		{
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player1"));
@@ -137,11 +137,11 @@ public class carlist2 : MonoBehaviour
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player8"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player9"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player10"));
-			UnityEngine.Object.Instantiate(CarPrefab1, new Vector3((float)1419.285, (float)361.318, (float)1477.199), Quaternion.identity);
+			UnityEngine.Object.Instantiate(CarPrefab1, new Vector3(1419.285f, 361.318f, 1477.199f), Quaternion.identity);
 			// The choice is stored on the persistent brain, so later scenes spawn this car.
 			theBrain.selectedPlayerCar = 1;
 		}
-		if ((bool)GUI.Button(new Rect((float)350, (float)70, (float)100, (float)50), string.Empty, car2) && theBrain.MoneyCount >= 0)
+		if (GUI.Button(new Rect(350, 70, 100, 50), string.Empty, car2) && theBrain.MoneyCount >= 0)
 		{
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player1"));
@@ -154,14 +154,14 @@ public class carlist2 : MonoBehaviour
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player8"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player9"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("player10"));
-			UnityEngine.Object.Instantiate(CarPrefab2, new Vector3((float)1418.556, (float)360.4108, (float)1478.139), Quaternion.identity);
+			UnityEngine.Object.Instantiate(CarPrefab2, new Vector3(1418.556f, 360.4108f, 1478.139f), Quaternion.identity);
 			theBrain.selectedPlayerCar = 2;
 		}
 		GUI.EndScrollView();
 		// The loading box is drawn in the same frame that scene 4 is requested.
 		if (window == 4)
 		{
-			GUI.Box(new Rect((float)0, (float)0, (float)480, (float)320), string.Empty, sloadscr);
+			GUI.Box(new Rect(0, 0, 480, 320), string.Empty, sloadscr);
 			Application.LoadLevel(4);
 		}
 	}

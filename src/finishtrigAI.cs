@@ -43,15 +43,15 @@ public class finishtrigAI : MonoBehaviour
 		if (window == 1)
 		{
 			// This is drawn before AutoResize, so it covers the whole screen in real pixels.
-			GUI.Label(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, style1);
+			GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, style1);
 			AutoResize(480, 320);
-			if ((bool)GUI.Button(new Rect((float)10, (float)270, (float)100, (float)50), string.Empty, back) || Input.GetKey("escape"))
+			if (GUI.Button(new Rect(10, 270, 100, 50), string.Empty, back) || Input.GetKey("escape"))
 			{
 				window = 0;
 				Application.LoadLevel(4);
 			}
 			// Restart reloads the race being played: map N is scene N + 4, as MapChanger loads it.
-			if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart))
+			if (GUI.Button(new Rect(320, 270, 161, 50), string.Empty, restart))
 			{
 				Application.LoadLevel(theBrain.selectedrace + 4);
 			}

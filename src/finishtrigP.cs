@@ -28,7 +28,7 @@ public class finishtrigP : MonoBehaviour
 	public finishtrigP()
 	{
 		// The timer starts at 0 and Update only adds to it, so it counts up the race time.
-		myTimer = (float)0;
+		myTimer = 0;
 	}
 
 	public virtual void Awake()
@@ -55,7 +55,7 @@ public class finishtrigP : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!((double)myTimer < 0.0))
+		if (myTimer >= 0)
 		{
 			myTimer.ToString("F0");
 			myTimer += Time.deltaTime;
@@ -66,17 +66,17 @@ public class finishtrigP : MonoBehaviour
 	{
 		if (window == 2)
 		{
-			GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty, style2);
+			GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, style2);
 			AutoResize(480, 320);
 			// F2 rounds to two decimals, so 12.345 shows as "12.35".
-			GUI.Label(new Rect((float)200, (float)145, (float)240, (float)160), "YOUr TIME: " + curenttime.ToString("F2"), style1);
-			GUI.Label(new Rect((float)200, (float)175, (float)240, (float)160), "+ PTS " + moneyrace, style1);
-			if ((bool)GUI.Button(new Rect((float)10, (float)270, (float)100, (float)50), string.Empty, back) || Input.GetKey("escape"))
+			GUI.Label(new Rect(200, 145, 240, 160), "YOUr TIME: " + curenttime.ToString("F2"), style1);
+			GUI.Label(new Rect(200, 175, 240, 160), "+ PTS " + moneyrace, style1);
+			if (GUI.Button(new Rect(10, 270, 100, 50), string.Empty, back) || Input.GetKey("escape"))
 			{
 				window = 0;
 				Application.LoadLevel(4);
 			}
-			if ((bool)GUI.Button(new Rect((float)320, (float)270, (float)161, (float)50), string.Empty, restart))
+			if (GUI.Button(new Rect(320, 270, 161, 50), string.Empty, restart))
 			{
 				Application.LoadLevel(theBrain.selectedrace + 4);
 			}

@@ -9,7 +9,7 @@ public class starttrig : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider start)
 	{
-		if ((bool)GameObject.FindWithTag("PlayerCar"))
+		if (GameObject.FindWithTag("PlayerCar"))
 		{
 		}
 	}

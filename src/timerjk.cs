@@ -24,16 +24,16 @@ public class timerjk : MonoBehaviour
 	{
 		// Time scale 0.04 slows the game during the countdown. WaitForSeconds uses scaled time, so
 		// each 0.1 s step lasts 2.5 real seconds.
-		Time.timeScale = (float)0.04;
+		Time.timeScale = 0.04f;
 		countDown = countMax;
 		while (countDown > 0)
 		{
 			guiCountDown.text = countDown.ToString();
-			yield return new WaitForSeconds((float)0.1);
+			yield return new WaitForSeconds(0.1f);
 			countDown--;
 		}
 		// Normal speed returns only after the count reaches zero.
 		guiCountDown.enabled = false;
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 	}
 }
