@@ -31,10 +31,6 @@ public class BrainScript : MonoBehaviour
 
 	public int starr10;
 
-	public BrainScript()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		// Keeps the brain alive across scene loads. Other scripts find it with FindObjectOfType,

@@ -29,10 +29,6 @@ public class CarSelection : MonoBehaviour
 
 	public int nothavemoney;
 
-	public CarSelection()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		theBrain = (BrainScript)UnityEngine.Object.FindObjectOfType(typeof(BrainScript));

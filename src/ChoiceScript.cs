@@ -26,8 +26,7 @@ public class ChoiceScript : MonoBehaviour
 	{
 		if (GUI.Button(new Rect(Screen.width / 1.4f, Screen.height / 2, 35, 35), ">"))
 		{
-			GameObject gameObject = GameObject.FindWithTag("Player");
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(GameObject.FindWithTag("Player"));
 			i++;
 			// Wraps from the last entry back to the first, and the "<" button wraps the other way.
 			if (i > LastPerson)
@@ -38,8 +37,7 @@ public class ChoiceScript : MonoBehaviour
 		}
 		if (GUI.Button(new Rect(Screen.width / 3.8f, Screen.height / 2, 35, 35), "<"))
 		{
-			GameObject gameObject2 = GameObject.FindWithTag("Player");
-			UnityEngine.Object.Destroy(gameObject2);
+			UnityEngine.Object.Destroy(GameObject.FindWithTag("Player"));
 			i--;
 			if (i < 0)
 			{
@@ -51,13 +49,12 @@ public class ChoiceScript : MonoBehaviour
 
 	public virtual IEnumerator Get()
 	{
-		GameObject inst = null;
 		GameObject Person = Persons[i];
 		// The new preview appears 0.2 s (scaled time) after the old one is destroyed. Each click
 		// starts its own coroutine, so a preview shown meanwhile is removed first.
 		yield return new WaitForSeconds(0.2f);
 		UnityEngine.Object.Destroy(GameObject.FindWithTag("Player"));
-		inst = UnityEngine.Object.Instantiate(Person, transform.position, transform.rotation) as GameObject;
+		GameObject inst = UnityEngine.Object.Instantiate(Person, transform.position, transform.rotation) as GameObject;
 		inst.tag = "Player";
 	}
 }

@@ -5,10 +5,6 @@ public class Freeride : MonoBehaviour
 {
 	public GUIStyle menu;
 
-	public Freeride()
-	{
-	}
-
 	public virtual void OnGUI()
 	{
 		AutoResize(480, 320);

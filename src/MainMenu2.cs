@@ -45,10 +45,6 @@ public class MainMenu2 : MonoBehaviour
 
 	public GUIStyle linkgame;
 
-	public MainMenu2()
-	{
-	}
-
 	public virtual void OnGUI()
 	{
 		GUI.skin = skin;

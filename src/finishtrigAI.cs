@@ -15,10 +15,6 @@ public class finishtrigAI : MonoBehaviour
 
 	public GUIStyle back;
 
-	public finishtrigAI()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		theBrain = (BrainScript)UnityEngine.Object.FindObjectOfType(typeof(BrainScript));

@@ -38,7 +38,6 @@ public class finishtrigP : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider finish)
 	{
-		curenttime.ToString("F0");
 		// The time shown is captured on any trigger entry. For example, 10 s of play shows 10.00.
 		curenttime = myTimer;
 		if (finish.gameObject.name == "playertrig")
@@ -57,7 +56,6 @@ public class finishtrigP : MonoBehaviour
 	{
 		if (myTimer >= 0)
 		{
-			myTimer.ToString("F0");
 			myTimer += Time.deltaTime;
 		}
 	}

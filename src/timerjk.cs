@@ -10,10 +10,6 @@ public class timerjk : MonoBehaviour
 
 	private int countDown;
 
-	public timerjk()
-	{
-	}
-
 	public virtual void Start()
 	{
 		guiCountDown.enabled = true;
