@@ -13,7 +13,7 @@ public class PartsCollector : MonoBehaviour
         time = (mission)FindObjectOfType(typeof(mission));
     }
 
-    public virtual void OnTriggerEnter(Collider BATTARY)
+    public virtual void OnTriggerEnter(Collider other)
     {
     }
 }

@@ -15,9 +15,9 @@ public class TimeBonusPickup : MonoBehaviour
         time = (mission)FindObjectOfType(typeof(mission));
     }
 
-    public virtual void OnTriggerEnter(Collider BATTARY)
+    public virtual void OnTriggerEnter(Collider other)
     {
-        if (BATTARY.gameObject.name == "timeplus")
+        if (other.gameObject.name == "timeplus")
         {
             time.myTimer = time.myTimer + timeplus;
             Destroy(gameObject);

@@ -24,9 +24,9 @@ public class finishtrigAI : MonoBehaviour
 	/// Only a collider whose object is named "AItrig" ends the race here. Both cars are destroyed
 	/// and the loss screen (window 1) is shown.
 	/// </summary>
-	public virtual void OnTriggerEnter(Collider finish1)
+	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (finish1.gameObject.name == "AItrig")
+		if (other.gameObject.name == "AItrig")
 		{
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("AI"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("PlayerCar"));

@@ -36,11 +36,11 @@ public class finishtrigP : MonoBehaviour
 		theBrain = (BrainScript)UnityEngine.Object.FindObjectOfType(typeof(BrainScript));
 	}
 
-	public virtual void OnTriggerEnter(Collider finish)
+	public virtual void OnTriggerEnter(Collider other)
 	{
 		// The time shown is captured on any trigger entry. For example, 10 s of play shows 10.00.
 		curenttime = myTimer;
-		if (finish.gameObject.name == "playertrig")
+		if (other.gameObject.name == "playertrig")
 		{
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("PlayerCar"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("AI"));

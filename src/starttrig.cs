@@ -3,7 +3,7 @@ using UnityEngine;
 [Serializable]
 public class starttrig : MonoBehaviour
 {
-	public virtual void OnTriggerEnter(Collider start)
+	public virtual void OnTriggerEnter(Collider other)
 	{
 		if (GameObject.FindWithTag("PlayerCar"))
 		{
