@@ -7,15 +7,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/jobs.md, each played through the example's scenes and typed commands,
+/// Tests of each part of the game, played through the example's scenes and typed commands,
 /// in a folder of its own so that PlayerPrefs.txt starts empty.
 /// </summary>
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
     readonly string home = Directory.GetCurrentDirectory();
     readonly string folder = Directory.CreateTempSubdirectory().FullName;
 
-    public JobTests() => Directory.SetCurrentDirectory(folder);
+    public GameTests() => Directory.SetCurrentDirectory(folder);
 
     public void Dispose()
     {
