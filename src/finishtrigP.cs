@@ -54,10 +54,7 @@ public class finishtrigP : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (myTimer >= 0)
-		{
-			myTimer += Time.deltaTime;
-		}
+		myTimer += Time.deltaTime;
 	}
 
 	public virtual void OnGUI()
